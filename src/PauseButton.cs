@@ -1,0 +1,86 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+
+public class PauseButton : MonoBehaviour {
+	
+	public Button  pause;
+	public Sprite pauseImage;
+	public Sprite resumeImage;
+	int c;
+	public GameObject gameOver;
+	
+
+	void Start()
+	{
+	Time.timeScale=1;	
+	}
+	
+
+public void Pause()
+{
+ pause.image.overrideSprite=resumeImage;  	
+Time.timeScale=0;
+gameOver.SetActive(true);
+gameOver.GetComponent<Animator>().Play("gameover");
+StartCoroutine(pausecount());
+}
+
+public void Resume()
+{
+  pause.image.overrideSprite=pauseImage;  
+  Time.timeScale=1;
+
+   gameOver.GetComponent<Animator>().Play("gameovergo");
+   Invoke("GameOverHide",1f);
+
+}
+
+void GameOverHide()
+{
+gameOver.SetActive(false);
+}
+
+   /// <summary>
+   /// Unity calls this both when the app loses focus and when it returns, so Pause runs both times.
+   /// </summary>
+   void OnApplicationPause(bool p)
+   {
+   Pause();
+   }
+
+public void PauseIT()
+{
+// c alternates: the first press pauses, the second resumes and resets it to 0.
+c++;
+if(c==1)
+Pause();
+if(c==2)
+{
+c=0;	
+Resume();
+}	
+}
+IEnumerator pausecount()
+{
+
+
+   // Waits in real time because timeScale is 0 while paused.
+   float waitTime = Time.realtimeSinceStartup + 1f;
+		while (Time.realtimeSinceStartup < waitTime)
+		{
+		yield return 0;
+		}
+		
+
+
+
+
+GameObject.FindGameObjectWithTag("AD").GetComponent<AdmofiUIManager>().AdShowInterstial();
+
+}
+
+
+
+}
