@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public class PlayerControl_Por : MonoBehaviour {
+public class PlayerController_tut : MonoBehaviour {
 	private CharacterController controller;
 	public float speed = 6f;            // The speed that the player will move at.
 	public float jumpSpeed = 8.0F;
@@ -67,7 +67,7 @@ public class PlayerControl_Por : MonoBehaviour {
 	public GameObject finishpart;
 	public Animator CageAnim;
 
-	bool donthing;
+	public bool donthing;
 	public AudioClip finishaudio;
 
 	public AkumaScript Akuma;
