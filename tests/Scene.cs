@@ -12,6 +12,13 @@ public abstract class Scene
     protected static T Make<T>(Action<T> setup = null) where T : Component => EngineHost.Build(typeof(T).Name, setup);
     protected static Collider Thing(string tag) => new GameObject(tag) { tag = tag }.AddComponent<BoxCollider>();
     protected static void Contact(Component c, Component other) => c.gameObject.SendMessage("OnTriggerEnter", other.GetComponent<Collider>() ?? other.gameObject.AddComponent<BoxCollider>());
+    protected static GameObject Prefab(string tag)
+    {
+        var go = new GameObject(tag) { tag = tag };
+        go.SetActive(false);
+        return go;
+    }
+
     protected static void Run(float seconds) => EngineHost.Run(seconds);
 
     protected static void Finger(float x, float y, TouchPhase phase)
@@ -52,6 +59,8 @@ public abstract class Scene
                 p.gameObject.AddComponent<CharacterController>();
                 p.playerAnim = p.gameObject.AddComponent<Animator>();
                 (p.score, p.Akuma, p.minSwipeDistX, p.minSwipeDistY) = (score, tiger, 50, 50);
+                (p.Gemshine, p.tresureParticle, p.FightParticle) = (Prefab("GemEffect"), Prefab("TreasureEffect"), Prefab("FightEffect"));
+                p.ragdoll = new GameObject("Ragdoll") { tag = "Ragdoll" };
             });
             tiger.Player = player.transform;
             cam = Make<CameraController_por>(c =>
@@ -65,5 +74,18 @@ public abstract class Scene
         }
 
         public Animator anim => player.playerAnim;
+
+        /// <summary>A monkey: its body holds the Animator and sound, its child the FightDanger trigger.</summary>
+        public Monkeyscript Monkey()
+        {
+            var body = new GameObject("Monkey");
+            body.AddComponent<Animator>();
+            body.AddComponent<AudioSource>();
+            return Make<Monkeyscript>(m =>
+            {
+                (m.tag, m.transform.parent) = ("FightDanger", body.transform);
+                m.gameObject.AddComponent<BoxCollider>();
+            });
+        }
     }
 }

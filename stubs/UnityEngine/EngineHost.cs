@@ -42,6 +42,9 @@ namespace UnityEngine
             for (float t = 0; t < realSeconds - 1e-4f; t += step) Frame(step);
         }
 
+        /// <summary>How many objects with this tag are active in the scene.</summary>
+        public static int Active(string tag) => scene.Count(go => go.tag == tag && go.activeInHierarchy);
+
         /// <summary>Empties the scene and resets time, prefs, input and settings.</summary>
         public static void Reset()
         {
