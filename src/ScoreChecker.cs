@@ -118,8 +118,8 @@ public class ScoreChecker : MonoBehaviour {
 	public void ScoreCheck(){
 		StartCoroutine (StarChecker());
 		// Unlocks the next level only when the stored "Level" has not passed this scene. At scene
-		// 5 with Level 4 it becomes 5; replaying scene 3 leaves it unchanged.
-		if(PlayerPrefs.GetInt("Level") <= Application.loadedLevel - 1)
+		// 5 with Level 3 it becomes 4; replaying scene 5 or 3 leaves it unchanged.
+		if(PlayerPrefs.GetInt("Level") < Application.loadedLevel - 1)
 			PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("Level") + 1);
 	}
 
