@@ -91,7 +91,7 @@ public class RunnerTests : Scene
     [Fact]
     public void MonkeysAttackAndAreBeatenOnlyDuringASlide()
     {
-        var monkey = level.Monkey();
+        var monkey = Monkey();
         var body = monkey.GetComponentInParent<Animator>();
         Swipe(0, 0);
         var fightGo = Thing("FightGo");
@@ -106,7 +106,7 @@ public class RunnerTests : Scene
         Assert.False(monkey.GetComponent<BoxCollider>().enabled);
         Assert.Equal(1, EngineHost.Active("FightEffect"));
         Run(1.1f);
-        Contact(level.player, level.Monkey());
+        Contact(level.player, Monkey());
         Assert.Equal(5, PlayerPrefs.GetInt("Food"));
         Assert.False(level.player.gameObject.activeSelf);
         Assert.True(level.cam.GetComponent<CamShake>().enabled);

@@ -74,18 +74,18 @@ public abstract class Scene
         }
 
         public Animator anim => player.playerAnim;
+    }
 
-        /// <summary>A monkey: its body holds the Animator and sound, its child the FightDanger trigger.</summary>
-        public Monkeyscript Monkey()
+    /// <summary>A monkey: its body holds the Animator and sound, its child the FightDanger trigger.</summary>
+    protected static Monkeyscript Monkey()
+    {
+        var body = new GameObject("Monkey");
+        body.AddComponent<Animator>();
+        body.AddComponent<AudioSource>();
+        return Make<Monkeyscript>(m =>
         {
-            var body = new GameObject("Monkey");
-            body.AddComponent<Animator>();
-            body.AddComponent<AudioSource>();
-            return Make<Monkeyscript>(m =>
-            {
-                (m.tag, m.transform.parent) = ("FightDanger", body.transform);
-                m.gameObject.AddComponent<BoxCollider>();
-            });
-        }
+            (m.tag, m.transform.parent) = ("FightDanger", body.transform);
+            m.gameObject.AddComponent<BoxCollider>();
+        });
     }
 }
