@@ -142,4 +142,21 @@ public class RunnerTests : Scene
         Assert.Equal(new Vector3(0, 4, 30), mover.transform.position);
         Assert.True((level.cam.transform.position - new Vector3(0, 4, 30)).magnitude < 0.1f);
     }
+
+    [Fact]
+    public void StoryPathFacesItsWayWhenTangentAndStartsAgainWhenLooping()
+    {
+        var path = new GameObject("Path").transform;
+        for (int i = 0; i < 3; i++)
+        {
+            var node = new GameObject("Node").transform;
+            (node.parent, node.position) = (path, new Vector3(10 * i, 0, 0));
+        }
+        var mover = Make<CameraSplineController>(c => (c.SplineRoot, c.Duration, c.OrientationMode, c.WrapMode) = (path, 2, eOrientationMode2.TANGENT, eWrapMode2.LOOP));
+        mover.FollowSpline();
+        Run(0.5f);
+        Assert.True((mover.transform.rotation * new Vector3(0, 0, 1) - new Vector3(1, 0, 0)).magnitude < 0.01f);
+        Run(2);
+        Assert.InRange(mover.transform.position.x, 4, 6);
+    }
 }
