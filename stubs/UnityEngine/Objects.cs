@@ -18,20 +18,19 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            var go = original as GameObject ?? ((Component)(object)original).gameObject;
+            var go = (GameObject)(object)original;
             return Instantiate(original, go.transform.position, go.transform.rotation);
         }
 
         /// <summary>Copies the object, its children and its components, and starts the copy like a new object.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var source = original as GameObject ?? ((Component)(object)original).gameObject;
+            var source = (GameObject)(object)original;
             var copy = Copy(source, null);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.SetActive(source.activeSelf);
-            if (original is GameObject) return (T)(object)copy;
-            return (T)(object)copy.components[source.components.IndexOf((Component)(object)original)];
+            return (T)(object)copy;
         }
 
         static GameObject Copy(GameObject source, Transform parent)
@@ -53,16 +52,9 @@ namespace UnityEngine
             return copy;
         }
 
-        /// <summary>Takes a GameObject (with its children) out of the scene, or one component off its object.</summary>
+        /// <summary>Takes a GameObject, with its children, out of the scene.</summary>
         public static void Destroy(Object obj)
         {
-            if (obj is Component c)
-            {
-                if (c is MonoBehaviour mb && mb.enabled && c.gameObject.activeInHierarchy) EngineHost.Call(mb, "OnDisable");
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-                return;
-            }
             var go = (GameObject)obj;
             if (go.destroyed) return;
             if (go.activeInHierarchy) EngineHost.Activate(go, false);
