@@ -71,7 +71,7 @@ namespace UnityEngine
         /// object holding a component of the field's type (its own fields filled in turn), a fresh asset,
         /// an empty array or an empty string.
         /// </summary>
-        public static void Fill(Component component, int depth = 3)
+        static void Fill(Component component, int depth)
         {
             foreach (var field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
