@@ -147,7 +147,6 @@ namespace UnityEngine
         {
             go.destroyed = true;
             scene.Remove(go);
-            routines.RemoveAll(r => r.owner.gameObject == go);
             invokes.RemoveAll(i => i.owner.gameObject == go);
             foreach (var child in go.transform.children.ToList()) Remove(child.gameObject);
         }
