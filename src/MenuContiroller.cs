@@ -151,8 +151,8 @@ public class MenuContiroller : MonoBehaviour
 
     public void OasisButton()
     {
-        // Worlds count as owned in order; PurchasedStage >= 2 means Oasis is owned.
-        if(PlayerPrefs.GetInt("PurchasedStage")>=2)
+        // Worlds count as owned in order; PurchasedStage >= 1 means Oasis is owned.
+        if(PlayerPrefs.GetInt("PurchasedStage")>=1)
         {
             cloudleftAnim.Play("leftcloudcome");
             cloudrightAnim.Play("rightcloudcome");
@@ -173,7 +173,7 @@ public class MenuContiroller : MonoBehaviour
 
     public void CliffButton()
     {
-        if (PlayerPrefs.GetInt("PurchasedStage") >= 3)
+        if (PlayerPrefs.GetInt("PurchasedStage") >= 2)
         {
             cloudleftAnim.Play("leftcloudcome");
             cloudrightAnim.Play("rightcloudcome");
@@ -191,7 +191,7 @@ public class MenuContiroller : MonoBehaviour
     }
     public void volcanoButton()
     {
-        if (PlayerPrefs.GetInt("PurchasedStage") >= 4)
+        if (PlayerPrefs.GetInt("PurchasedStage") >= 3)
         {
             cloudleftAnim.Play("leftcloudcome");
             cloudrightAnim.Play("rightcloudcome");

@@ -92,6 +92,10 @@ public class MenuTests : Scene
         Assert.Equal(1, PlayerPrefs.GetInt("PurchasedStage"));
         Assert.Equal("Successfully Done!", menu.SuccessText.text);
         Assert.Equal("2000", menu.FoodText.text);
+        menu.OasisButton();
+        Run(1.3f);
+        Assert.True(menu.ob2.activeSelf);
+        Assert.Equal("Level_Purchase_Go", menu.Stage_Purchase_Anim.state);
         menu.volcanoButton();
         Assert.Equal("30000", menu.priceText.text);
         Assert.Equal("Level_Purchase_Come", menu.Stage_Purchase_Anim.state);
