@@ -89,7 +89,7 @@ public class ScoreChecker : MonoBehaviour {
 		if (count && time > 0) {
 			time -= 1 * Time.deltaTime;
 			min = Mathf.Floor (time / 60).ToString ("00");
-			sec = (time % 60).ToString ("00");
+			sec = Mathf.Floor (time % 60).ToString ("00");
 			TimeText.text = "" + min + ":" + sec ;
 			if(time <= 0){
 				TimeText.text = "00:00:00";

@@ -21,16 +21,17 @@ public class ScoreTests : Scene
     public void CountdownShowsMinutesAndSecondsAndStopsAtImDone()
     {
         var score = Score(2, 125);
+        var late = Score(0, 119.7f);
         EngineHost.Frame();
-        Assert.Equal("02:05", score.TimeText.text);
+        Assert.Equal(("02:04", "01:59"), (score.TimeText.text, late.TimeText.text));
         score.GemsTaken();
         score.TreasureTaken();
         Assert.Equal(("1/2", "1/3"), (score.Gems_Text_temp.text, score.Treasure_Text_temp.text));
         Run(1);
-        Assert.Equal("02:04", score.TimeText.text);
+        Assert.Equal("02:03", score.TimeText.text);
         score.ImDone();
         Run(2);
-        Assert.Equal("02:04", score.TimeText.text);
+        Assert.Equal("02:03", score.TimeText.text);
     }
 
     [Fact]
