@@ -24,13 +24,14 @@ public void Pause()
 Time.timeScale=0;
 gameOver.SetActive(true);
 gameOver.GetComponent<Animator>().Play("gameover");
-StartCoroutine(pausecount());
+StartCoroutine("pausecount");
 }
 
 public void Resume()
 {
   pause.image.overrideSprite=pauseImage;  
   Time.timeScale=1;
+  StopCoroutine("pausecount");
 
    gameOver.GetComponent<Animator>().Play("gameovergo");
    Invoke("GameOverHide",1f);
@@ -43,11 +44,13 @@ gameOver.SetActive(false);
 }
 
    /// <summary>
-   /// Unity calls this both when the app loses focus and when it returns, so Pause runs both times.
+   /// Unity calls this both when the app loses focus and when it returns; only leaving while playing
+   /// pauses, as a first press would, so the next press resumes.
    /// </summary>
    void OnApplicationPause(bool p)
    {
-   Pause();
+   if(p && c==0)
+   PauseIT();
    }
 
 public void PauseIT()

@@ -191,9 +191,11 @@ public class PlayerController_tut : MonoBehaviour {
 								if (hor == 1) {
 								if (swipeValue > 0) {
 									if(jumpstatusagree)
-									jumpstatus = true;
+									{
+										jumpstatus = true;
 									
-									audioOther.PlayOneShot(jumpHmm);
+										audioOther.PlayOneShot(jumpHmm);
+									}
 									} else if (swipeValue < 0) {
 									if(slidestatusagree)
 									{

@@ -235,6 +235,7 @@ public class positionManger : MonoBehaviour
         case 1:
 
           obG.SetActive(true);
+          obG1.SetActive(false);
 
         for(int i = 0;i<obG.transform.GetChildCount();i++)
 
@@ -251,6 +252,7 @@ public class positionManger : MonoBehaviour
         case 2:
 
           obG1.SetActive(true);
+          obG.SetActive(false);
 
         for(int i = 0;i<obG1.transform.GetChildCount();i++)
 

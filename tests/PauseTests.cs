@@ -28,6 +28,9 @@ public class PauseTests : Scene
         Assert.False(pause.gameOver.activeSelf);
         pause.gameObject.SendMessage("OnApplicationPause", true);
         Assert.Equal(0f, Time.timeScale);
+        pause.gameObject.SendMessage("OnApplicationPause", false);
+        pause.PauseIT();
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
