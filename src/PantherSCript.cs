@@ -17,7 +17,7 @@ public class PantherSCript : MonoBehaviour {
 		Mshine=new List <GameObject>();
 		for(int i=0;i<poolAmountM;i++)
 		{
-			GameObject obj=(GameObject)Instantiate(shine);
+			GameObject obj=Instantiate(shine);
 			obj.SetActive(false);
 			Mshine.Add(obj);
 		}

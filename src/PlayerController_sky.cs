@@ -112,7 +112,7 @@ void Start()
 
     {
 
-      GameObject obj = (GameObject)Instantiate (Gemshine);
+      GameObject obj = Instantiate (Gemshine);
 
       obj.SetActive(false);
 
@@ -134,7 +134,7 @@ void Start()
 
     {
 
-      GameObject obj = (GameObject)Instantiate (tresureParticle);
+      GameObject obj = Instantiate (tresureParticle);
 
       obj.SetActive(false);
 

@@ -91,8 +91,7 @@ public class PlayerController_tut : MonoBehaviour {
 		// Fixed pools: when every effect object is active, a new pickup or kill shows no effect.
 		for(int i = 0 ;i < poolAmount;i++){
 
-			GameObject temp;
-			temp = Instantiate(Gemshine)as GameObject;
+			GameObject temp = Instantiate(Gemshine);
 			temp.SetActive(false);
 			shine.Add(temp);
 		}
@@ -102,8 +101,7 @@ public class PlayerController_tut : MonoBehaviour {
 
 		for(int i = 0 ;i < poolAmountT;i++){
 			
-			GameObject temp;
-			temp = Instantiate(tresureParticle)as GameObject;
+			GameObject temp = Instantiate(tresureParticle);
 			temp.SetActive(false);
 			Tshine.Add(temp);
 		}
@@ -112,8 +110,7 @@ public class PlayerController_tut : MonoBehaviour {
 		
 		for(int i = 0 ;i < poolAmountM;i++){
 			
-			GameObject temp;
-			temp = Instantiate(FightParticle)as GameObject;
+			GameObject temp = Instantiate(FightParticle);
 			temp.SetActive(false);
 			Mshine.Add(temp);
 		}
@@ -371,10 +368,10 @@ public class PlayerController_tut : MonoBehaviour {
 			audioOther.PlayOneShot(hit);
 			// A player not running forward gets a ragdoll turned 180 degrees.
 			if(hor == 1){
-				GameObject temp = Instantiate(ragdoll,transform.position,transform.rotation)as GameObject;
+				Instantiate(ragdoll,transform.position,transform.rotation);
 			}
 			else{
-				GameObject temp = Instantiate(ragdoll,transform.position,Quaternion.Euler(new Vector3(0f,-180f,0f))) as GameObject;
+				Instantiate(ragdoll,transform.position,Quaternion.Euler(new Vector3(0f,-180f,0f)));
 			}
 			
 			gameoverAnim.gameObject.SetActive(true);
@@ -413,9 +410,9 @@ public class PlayerController_tut : MonoBehaviour {
 			} else {
 				audioOther.PlayOneShot(hit);
 				if (hor == 1) {
-					GameObject temp = Instantiate (ragdoll, transform.position, transform.rotation) as GameObject;
+					Instantiate (ragdoll, transform.position, transform.rotation);
 				} else {
-					GameObject temp = Instantiate (ragdoll, transform.position, Quaternion.Euler (new Vector3 (0f, -180f, 0f))) as GameObject;
+					Instantiate (ragdoll, transform.position, Quaternion.Euler (new Vector3 (0f, -180f, 0f)));
 				}
 				audioCam.Stop();
 				Akuma.FinishMove();

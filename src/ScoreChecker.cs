@@ -87,7 +87,7 @@ public class ScoreChecker : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		if (count && time > 0) {
-			time -= 1 * Time.deltaTime;
+			time -= Time.deltaTime;
 			min = Mathf.Floor (time / 60).ToString ("00");
 			sec = Mathf.Floor (time % 60).ToString ("00");
 			TimeText.text = "" + min + ":" + sec ;

@@ -76,7 +76,7 @@ public class SwimMovement : MonoBehaviour
 
     {
 
-      GameObject obj = (GameObject)Instantiate (Gemshine);
+      GameObject obj = Instantiate (Gemshine);
 
       obj.SetActive(false);
 
@@ -100,7 +100,7 @@ public class SwimMovement : MonoBehaviour
 
     {
 
-      GameObject obj = (GameObject)Instantiate (tresureParticle);
+      GameObject obj = Instantiate (tresureParticle);
 
       obj.SetActive(false);
 
