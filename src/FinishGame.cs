@@ -8,7 +8,7 @@ public class FinishGame:MonoBehaviour{
 	public PlayerController_tut player;
 	public AudioClip blast;
 	public AudioSource doe;
-        bool hh;
+        bool blastPlayed;
 
 
 
@@ -42,10 +42,10 @@ void OnTriggerEnter(Collider other)
           ob[a].useGravity=true;
  		  ob[a].isKinematic=false;
           }
-           // hh keeps the blast to a single play even if the finish triggers again.
-           if(!hh)
+           // blastPlayed keeps the blast to a single play even if the finish triggers again.
+           if(!blastPlayed)
           {
-          hh=true;
+          blastPlayed=true;
           doe.PlayOneShot(blast);
           }
 	}

@@ -8,7 +8,7 @@ public class PauseButton : MonoBehaviour {
 	public Button  pause;
 	public Sprite pauseImage;
 	public Sprite resumeImage;
-	int c;
+	int presses;
 	public GameObject gameOver;
 	
 
@@ -47,21 +47,21 @@ gameOver.SetActive(false);
    /// Unity calls this both when the app loses focus and when it returns; only leaving while playing
    /// pauses, as a first press would, so the next press resumes.
    /// </summary>
-   void OnApplicationPause(bool p)
+   void OnApplicationPause(bool paused)
    {
-   if(p && c==0)
+   if(paused && presses==0)
    PauseIT();
    }
 
 public void PauseIT()
 {
-// c alternates: the first press pauses, the second resumes and resets it to 0.
-c++;
-if(c==1)
+// presses alternates: the first press pauses, the second resumes and resets it to 0.
+presses++;
+if(presses==1)
 Pause();
-if(c==2)
+if(presses==2)
 {
-c=0;	
+presses=0;	
 Resume();
 }	
 }
