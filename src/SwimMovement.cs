@@ -58,8 +58,6 @@ public class SwimMovement : MonoBehaviour
 
     // Start is called before the first frame update
 
-    // Start is called before the first frame update
-
     void Start()
 
     {
